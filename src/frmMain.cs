@@ -5,7 +5,6 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Microsoft.WindowsCE.Forms;
 
 namespace Caver
 {
@@ -118,7 +117,7 @@ namespace Caver
     {
         get
         {
-            return Path.GetDirectoryName(Assembly.GetCallingAssembly().GetName().CodeBase);
+            return Path.GetDirectoryName(Assembly.GetCallingAssembly().Location);
         }
     }
 
@@ -332,7 +331,7 @@ namespace Caver
           {
               // A black rectangle one pixel larger on each side acts as a border around the white
               // box drawn next.
-              myBackBufferGraphics.FillRectangle(myBlackBrush, FullArea.Width / 2 - (int)(55 * StartMother.FRatioX) - 1, FullArea.Height / 2 - (int)(23 * StartMother.FRatioY) - 1, (int)(100 * StartMother.FRatioX) + 2, (15 * (int)(StartMother.FRatioX)) + 2);
+              myBackBufferGraphics.FillRectangle(myBlackBrush, FullArea.Width / 2 - (int)(55 * StartMother.FRatioX) - 1, FullArea.Height / 2 - (int)(23 * StartMother.FRatioY) - 1, (int)(100 * StartMother.FRatioX) + 2, (int)(15 * StartMother.FRatioX) + 2);
               myBackBufferGraphics.FillRectangle(myWhiteBrush, FullArea.Width / 2 - (int)(55 * StartMother.FRatioX), FullArea.Height / 2 - (int)(23 * StartMother.FRatioY), (int)(100 * StartMother.FRatioX), (int)(15 * StartMother.FRatioX));
               myBackBufferGraphics.DrawString("Game Over", myFont, myTextBrush, FullArea.Width / 2 - (int)(42 * StartMother.FRatioX), FullArea.Height / 2 - 24 * (int)(StartMother.FRatioY));
               pictPause.Enabled = false;
@@ -398,7 +397,7 @@ namespace Caver
                             Color pixel = bImages[CurImage1].GetPixel(x - tcx - tcons, y);
 
                             //Abfragen ob eingefärbte Stelle berührt wurde.
-                            if (pixel != Color.White && pixel != Color.FromArgb(255, 0, 0) && pixel != Color.FromArgb(0, 255, 0))
+                            if (pixel != Color.FromArgb(255, 255, 255) && pixel != Color.FromArgb(255, 0, 0) && pixel != Color.FromArgb(0, 255, 0))
                             {
                                 return true;
                             }
@@ -427,7 +426,7 @@ namespace Caver
                             Color pixel = bImages[CurImage2].GetPixel(x - tcx - tcons - bImages[CurImage1].Width, y);
 
                             //Abfragen ob eingefärbte Stelle berührt wurde.
-                            if (pixel != Color.White && pixel != Color.FromArgb(255, 0, 0) && pixel != Color.FromArgb(0, 255, 0))
+                            if (pixel != Color.FromArgb(255, 255, 255) && pixel != Color.FromArgb(255, 0, 0) && pixel != Color.FromArgb(0, 255, 0))
                             {
                                 return true;
                             }
@@ -460,7 +459,7 @@ namespace Caver
                             Color pixel = bImages[CurImage2].GetPixel(x - tcx - tcons, y);
 
                             //Abfragen ob eingefärbte Stelle berührt wurde.
-                            if (pixel != Color.White && pixel != Color.FromArgb(255, 0, 0) && pixel != Color.FromArgb(0, 255, 0))
+                            if (pixel != Color.FromArgb(255, 255, 255) && pixel != Color.FromArgb(255, 0, 0) && pixel != Color.FromArgb(0, 255, 0))
                             {
                                 return true;
                             }
@@ -489,7 +488,7 @@ namespace Caver
                             Color pixel = bImages[CurImage1].GetPixel(x - tcx - tcons - bImages[CurImage2].Width, y);
 
                             //Abfragen ob eingefärbte Stelle berührt wurde.
-                            if (pixel != Color.White && pixel != Color.FromArgb(255, 0, 0) && pixel != Color.FromArgb(0, 255, 0))
+                            if (pixel != Color.FromArgb(255, 255, 255) && pixel != Color.FromArgb(255, 0, 0) && pixel != Color.FromArgb(0, 255, 0))
                             {
                                 return true;
                             }
