@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -9,8 +10,8 @@ namespace Caver.Tests
         private static frmHighscore Highscore(frmStart start)
         {
             File.Delete(BestFile);
-            frmMain game = Crash(start);
-            Assert.True(Pump(() => Application.OpenForms.Count == 3));
+            Crash(start);
+            Assert.True(Pump(() => Application.OpenForms.OfType<frmHighscore>().Any()));
             return Open<frmHighscore>();
         }
 
