@@ -35,6 +35,7 @@ namespace Caver
     private int CurImage1 = 1;
     private int CurImage2 = 2;
     private Sensors.IGSensor mySensor = Sensors.GSensorFactory.CreateGSensor();
+    private IntPtr myPowerRequirement;
     int cx = 200;
     int iFront = 1;
     public string slvlImage1 = "";
@@ -333,7 +334,7 @@ namespace Caver
               // box drawn next.
               myBackBufferGraphics.FillRectangle(myBlackBrush, FullArea.Width / 2 - (int)(55 * StartMother.FRatioX) - 1, FullArea.Height / 2 - (int)(23 * StartMother.FRatioY) - 1, (int)(100 * StartMother.FRatioX) + 2, (int)(15 * StartMother.FRatioX) + 2);
               myBackBufferGraphics.FillRectangle(myWhiteBrush, FullArea.Width / 2 - (int)(55 * StartMother.FRatioX), FullArea.Height / 2 - (int)(23 * StartMother.FRatioY), (int)(100 * StartMother.FRatioX), (int)(15 * StartMother.FRatioX));
-              myBackBufferGraphics.DrawString("Game Over", myFont, myTextBrush, FullArea.Width / 2 - (int)(42 * StartMother.FRatioX), FullArea.Height / 2 - 24 * (int)(StartMother.FRatioY));
+              myBackBufferGraphics.DrawString("Game Over", myFont, myTextBrush, FullArea.Width / 2 - (int)(42 * StartMother.FRatioX), FullArea.Height / 2 - (int)(24 * StartMother.FRatioY));
               pictPause.Enabled = false;
               pictPause.Image = Images.imgNone;
               pictBack.Enabled = false;
@@ -366,8 +367,7 @@ namespace Caver
     }
     /// <summary>
     /// Maps a screen point into the collision strip under it. White is open cave, pure red sets Slo
-    /// and pure green sets Acc; any other colour is a wall. Any exception, for example from an
-    /// index outside the bitmap, counts as no crash.
+    /// and pure green sets Acc; any other colour is a wall. Any exception counts as no crash.
     /// </summary>
     private bool CheckCrash(int x, int y)
     {
@@ -392,7 +392,7 @@ namespace Caver
                 {
                     if (tcons + tcx + bImages[CurImage1].Width > x)
                     {
-                        if (x - tcx - tcons >= 0 && y >= 0 && x - tcx - tcons <= bImages[CurImage1].Width && y <= bImages[CurImage1].Height)
+                        if (x - tcx - tcons >= 0 && y >= 0 && x - tcx - tcons <= bImages[CurImage1].Width && y < bImages[CurImage1].Height)
                         {
                             Color pixel = bImages[CurImage1].GetPixel(x - tcx - tcons, y);
 
@@ -421,7 +421,7 @@ namespace Caver
                     }
                     else
                     {
-                        if (x - tcx - tcons - bImages[CurImage1].Width >= 0 && y >= 0 && x - tcx - tcons - bImages[CurImage1].Width <= bImages[CurImage2].Width && y <= bImages[CurImage2].Height)
+                        if (x - tcx - tcons - bImages[CurImage1].Width >= 0 && y >= 0 && x - tcx - tcons - bImages[CurImage1].Width <= bImages[CurImage2].Width && y < bImages[CurImage2].Height)
                         {
                             Color pixel = bImages[CurImage2].GetPixel(x - tcx - tcons - bImages[CurImage1].Width, y);
 
@@ -454,7 +454,7 @@ namespace Caver
                 {
                     if (tcons + tcx + bImages[CurImage2].Width > x)
                     {
-                        if (x - tcx - tcons >= 0 && y >= 0 && x - tcx - tcons <= bImages[CurImage2].Width && y <= bImages[CurImage2].Height)
+                        if (x - tcx - tcons >= 0 && y >= 0 && x - tcx - tcons <= bImages[CurImage2].Width && y < bImages[CurImage2].Height)
                         {
                             Color pixel = bImages[CurImage2].GetPixel(x - tcx - tcons, y);
 
@@ -483,7 +483,7 @@ namespace Caver
                     }
                     else
                     {
-                        if (x - tcx - tcons - bImages[CurImage2].Width >= 0 && y >= 0 && x - tcx - tcons - bImages[CurImage2].Width <= bImages[CurImage1].Width && y <= bImages[CurImage1].Height)
+                        if (x - tcx - tcons - bImages[CurImage2].Width >= 0 && y >= 0 && x - tcx - tcons - bImages[CurImage2].Width <= bImages[CurImage1].Width && y < bImages[CurImage1].Height)
                         {
                             Color pixel = bImages[CurImage1].GetPixel(x - tcx - tcons - bImages[CurImage2].Width, y);
 
@@ -580,7 +580,7 @@ namespace Caver
         pictBack.Enabled = false;
         pictPause.Enabled = false;
         //Bildschirm nicht abschalten
-        SetPowerRequirement("BKL1:", CEDevicePowerState.D0, (uint)1, IntPtr.Zero, 0);
+        myPowerRequirement = SetPowerRequirement("BKL1:", CEDevicePowerState.D0, (uint)1, IntPtr.Zero, 0);
 
         this.WindowState = FormWindowState.Maximized;
         this.Text = "Caver";
@@ -658,6 +658,8 @@ namespace Caver
 
     private void frmMain_Closed(object sender, EventArgs e)
     {
+        ReleasePowerRequirement(myPowerRequirement);
+        tmrSuspend.Enabled = false;
         for (int i = 1; i < bImages.Length; i++)
         {
             if (bImages[i] != null)
@@ -763,6 +765,12 @@ namespace Caver
             }
             else
                 break;
+        }
+        // A level of a single strip shows it in both slots, so it follows itself like longer ones.
+        if (bImages[2] == null)
+        {
+            bImages[2] = bImages[1];
+            aImages[2] = aImages[1];
         }
         // Must match the offset used to draw the start image, so the first strip begins right
         // after the start area. cons and iFront are reset here too, so scrolling restarts from

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -55,6 +56,31 @@ namespace Caver.Tests
             Assert.Equal(3, Call(game, "NextImage", 1));
             Assert.Equal(1, Call(game, "NextImage", 2));
             Assert.Equal(2, Call(game, "NextImage", 3));
+        }
+
+        [Fact]
+        public void ALevelOfOneStripShowsItAgainAfterItsEnd()
+        {
+            string level = Path.Combine(frmMain.StartupPath, "gfx", "One strip");
+            Directory.CreateDirectory(level);
+            File.Copy(Path.Combine(frmMain.StartupPath, "gfx", "Level 1", "001.png"), Path.Combine(level, "001.png"), true);
+            try
+            {
+                frmStart start = NewStart();
+                Get<ListBox>(start, "lstLevels").SelectedItem = "One strip";
+                Tilt(0, 0);
+                frmMain game = StartGame(start);
+
+                // The strip's end is on screen from cx 0; the strip follows it at the right edge.
+                Assert.True(Pump(() => Get<int>(game, "cx") < -8));
+                Assert.Equal(0, Get<long>(game, "HighScore"));
+                Assert.Equal(Color.Black.ToArgb(), Get<Bitmap>(game, "myBackBuffer").GetPixel(239, 0).ToArgb());
+            }
+            finally
+            {
+                Dispose();
+                Directory.Delete(level, true);
+            }
         }
 
         [Fact]
