@@ -580,7 +580,7 @@ namespace Caver
         pictBack.Enabled = false;
         pictPause.Enabled = false;
         //Bildschirm nicht abschalten
-        myPowerRequirement = SetPowerRequirement("BKL1:", CEDevicePowerState.D0, (uint)1, IntPtr.Zero, 0);
+        myPowerRequirement = SetPowerRequirement("BKL1:", CEDevicePowerState.D0, 1, IntPtr.Zero, 0);
 
         this.WindowState = FormWindowState.Maximized;
         this.Text = "Caver";
@@ -603,8 +603,6 @@ namespace Caver
         myBall.Position = new frmMain.Vector2D(0, FullArea.Height / 2);
         myBall.Velocity = new frmMain.Vector2D(0, 0);
 
-        System.Reflection.Assembly a;
-
         if (Directory.Exists(StartupPath + "\\gfx\\" + this.sLevel + "\\Textures"))
         {
             Texture = "Textures\\";
@@ -615,25 +613,24 @@ namespace Caver
             StartImage = Skin.Resize(StartupPath + "\\gfx\\" + this.sLevel + "\\" + Texture + "000.png", new Rectangle(0, 0, 0, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - pictPause.Height));
         }
 
-        a = Assembly.GetExecutingAssembly();
         if (System.IO.File.Exists(StartupPath + "\\gfx\\" + this.sLevel + "\\ball.png"))
         {
             BallImage = ABitmap.Bmp(StartupPath + "\\gfx\\" + this.sLevel + "\\ball.png");
         }
         else
         {
-            BallImage =  ABitmap.Bmp(a.GetManifestResourceStream("Caver.ball.png"));
+            BallImage =  ABitmap.Bmp(Assembly.GetExecutingAssembly().GetManifestResourceStream("Caver.ball.png"));
         }
 
         // Scrolling speed in pixels per tick, scaled to the screen. For example 4 at RatioX 1.5
         // gives 6.5, which truncates to 6.
-        Velocity = (int)(((double)StartMother.myScrollingVelocity * StartMother.RatioX) + 0.5);
+        Velocity = (int)((StartMother.myScrollingVelocity * StartMother.RatioX) + 0.5);
 
         pnlLoading.BringToFront();
         pnlLoading.Visible = true;
         string diff = "";
         // Only 2, 4, 6 and 8 have their own labels; any other speed is shown as "medium".
-        switch (Convert.ToInt32(StartMother.myScrollingVelocity))
+        switch (StartMother.myScrollingVelocity)
         {
             case 2:
                 diff = "easy";
