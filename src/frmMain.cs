@@ -324,11 +324,11 @@ namespace Caver
           }
           int tx = (int)Math.Round(myBall.Position.X);
           int ty = (int)Math.Round(myBall.Position.Y);
-          int tmp = myBall.Radius;
+          int radius = myBall.Radius;
 
           // Tests the centre and the four points one radius away. The || stops at the first hit,
           // so Slo and Acc keep whatever the last examined point set them to.
-          if (CheckCrash(tx, ty) || CheckCrash(tx + tmp, ty) || CheckCrash(tx - tmp, ty) || CheckCrash(tx, ty + tmp) || CheckCrash(tx, ty - tmp))
+          if (CheckCrash(tx, ty) || CheckCrash(tx + radius, ty) || CheckCrash(tx - radius, ty) || CheckCrash(tx, ty + radius) || CheckCrash(tx, ty - radius))
           {
               // A black rectangle one pixel larger on each side acts as a border around the white
               // box drawn next.
